@@ -1,0 +1,150 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+using OnePF;
+
+public class InAppController : MonoBehaviour
+{
+    internal static InAppController instance;
+    private bool purchaseUnderProcess;
+
+    public static int hasDoneIap = 0;
+    internal bool isTesting = true;
+    private float dummyTestingTime = 3f;
+
+    // For testing purchase when in dummy mapping
+
+    private string currentDummyIdentifier = string.Empty;
+
+    //////////////////// In App product identifiers \\\\\\\\\\\\\\\\\\\\\\\\
+
+    public static string coinPack1IAPIdentifier = "com.orange.blues.games.casino.slots.machine777.coinpack1";
+    public static string coinPack2IAPIdentifier = "com.orange.blues.games.casino.slots.machine777.coinpack2";
+    public static string coinPack3IAPIdentifier = "com.orange.blues.games.casino.slots.machine777.coinpack3";
+    public static string coinPack4IAPIdentifier = "com.orange.blues.games.casino.slots.machine777.coinpack4";
+    public static string coinPack5IAPIdentifier = "com.orange.blues.games.casino.slots.machine777.coinpack5";
+
+    public static string specialPack1 = "com.orange.blues.games.casino.slots.machine777.specialcoinpack1";
+
+
+    // Non Consumables:
+
+    public static string unlockAllThemeIdentifier = "com.orange.blues.games.casino.slots.machine777.unlockallthemes";
+
+
+
+    void Awake()
+    {
+        instance = this;
+
+        // If it's ready for app store then isTesting would be false;
+        if (Game.isReadyForAppStore)
+            isTesting = false;
+        else
+            print("Purchased Enable");
+
+    }
+    // Use this for initialization
+
+    void Start()
+    {
+
+        hasDoneIap = PlayerPrefs.GetInt("Has Done IAP", hasDoneIap);
+    }
+
+
+
+    internal void OnPurchaseSuccessful(string productIdentifier, string receipt, int quantity)
+    {
+        if (productIdentifier == unlockAllThemeIdentifier)
+        {
+            Game.isAllThemeUnlocked = 1;
+        }
+
+        else if (productIdentifier == coinPack1IAPIdentifier)
+        {
+            Game.noOfCoinsLeft += 10000;
+        }
+        else if (productIdentifier == coinPack2IAPIdentifier)
+        {
+            Game.noOfCoinsLeft += 30000;
+        }
+        else if (productIdentifier == coinPack3IAPIdentifier)
+        {
+            Game.noOfCoinsLeft += 80000;
+        }
+        else if (productIdentifier == coinPack4IAPIdentifier)
+        {
+            Game.noOfCoinsLeft += 250000;
+        }
+        else if (productIdentifier == coinPack5IAPIdentifier)
+        {
+            Game.noOfCoinsLeft += 550000;
+        }
+        UpdateGUI();
+        hasDoneIap = 1;
+
+
+        PlayerPrefs.SetInt("Has Done IAP", hasDoneIap);
+        Game.SaveGameSettings();
+        purchaseUnderProcess = false;
+        if (isTesting)
+            print("Dummy Purchase : " + currentDummyIdentifier + " Successful");
+
+        if (productIdentifier == unlockAllThemeIdentifier)
+        {
+            Application.LoadLevel(Application.loadedLevel);
+        }
+
+    }
+
+
+    internal void UpdateGUI()
+    {
+        if (Application.loadedLevelName == "Main Menu")
+        {
+            Debug.Log("hackyhack: call lobby");
+            MainScreen.instance.UpdateGUI();
+        }
+        else
+        {
+            GUIManager.instance.UpdateGUI();
+        }
+    }
+
+    internal void OnPurchaseFailed(string error)
+    {
+        Debug.Log("purchase failed with error: "
+                                   + error);
+        purchaseUnderProcess = false;
+
+    }
+    private void DummyPurchase()
+    {
+        OnPurchaseSuccessful(currentDummyIdentifier, string.Empty, 1); // Way of faking purchase
+    }
+
+
+
+    public void PurchaseProduct(string productIdentifier)
+    {
+        Debug.Log("hackyhack: PurchaseProduct function");
+        Debug.Log("hackyhack: productid :" + productIdentifier);
+        purchaseUnderProcess = true;
+        if (isTesting)
+        {
+            currentDummyIdentifier = productIdentifier;
+            Invoke("DummyPurchase", dummyTestingTime);
+        }
+        else
+            OpenIABTest.instance.PurchaseProduct(productIdentifier);
+
+    }
+
+    void RemoveActivityView()
+    {
+    }
+
+
+
+}
